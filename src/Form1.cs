@@ -25,7 +25,7 @@ namespace InstFtdi2
         {
             if (!installer.HasExited) return;
             timerExit.Stop();
-            ExitCode = installer.ExitCode;
+            ExitCode = (uint)installer.ExitCode;
             Close();
         }
     }

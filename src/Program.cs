@@ -46,9 +46,8 @@ namespace InstFtdi2
             }
             else
             {
-                // IntPtr.Size follows the process bitness, so a 32-bit process on 64-bit Windows
-                // runs the x86 installer.
-                string fName = (IntPtr.Size == 8) ? "dpinst-amd64.exe" : "dpinst-x86.exe";
+                // Chosen by the bitness of Windows, not of this process, which runs as x86.
+                string fName = Environment.Is64BitOperatingSystem ? "dpinst-amd64.exe" : "dpinst-x86.exe";
                 try
                 {
                     long exitCode = 0;
@@ -58,10 +57,9 @@ namespace InstFtdi2
                     {
                         Process p = Process.Start(fName, "/SE /SW");
                         p.WaitForExit();
-                        exitCode = p.ExitCode;
-                        // ExitCode is sign-extended into a long, so a failing code such as
-                        // 0x80000002 becomes FFFFFFFF80000002; bit 31 still tests set, and
-                        // ToString("X") prints all 16 digits.
+                        exitCode = (uint)p.ExitCode;
+                        // ExitCode is taken as unsigned, DPInst's DWORD, so a failing code such
+                        // as 0x80000002 prints as 80000002.
                         if ((exitCode & 0x80000000) > 0)
                         {
                             using (frmError winError = new frmError((isEng ? "Cannot install FTDI Driver\nErrorcode: " : "Der FTDI-Treiber konnte nicht installiert werden\nFehlercode: ") + exitCode.ToString("X")))
