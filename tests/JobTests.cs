@@ -12,7 +12,8 @@ namespace InstFtdi2.Tests
     {
         private readonly string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         private string Package => Path.Combine(root, "package");
-        private string Store => Path.Combine(root, "System32", "DriverStore\\FileRepository");
+        private string System32 => Path.Combine(root, "System32");
+        private string Store => Path.Combine(System32, "DriverStore\\FileRepository");
 
         public void Dispose()
         {
@@ -22,7 +23,7 @@ namespace InstFtdi2.Tests
         private void LayOut(string installed, bool withDpinst = true)
         {
             string built = AppDomain.CurrentDomain.BaseDirectory;
-            Directory.CreateDirectory(Path.Combine(root, "System32"));
+            Directory.CreateDirectory(System32);
             FtdiVersionTests.MakeFtdiSys(Path.Combine(Package, "amd64"), "2.12.28.0");
             if (installed != null) FtdiVersionTests.MakeFtdiSys(Path.Combine(Store, "ftdibus.inf_amd64_old", "amd64"), installed);
             File.Copy(Path.Combine(built, "InstFtdi2.exe"), Path.Combine(Package, "InstFtdi2.exe"));
@@ -38,7 +39,7 @@ namespace InstFtdi2.Tests
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(Package, "InstFtdi2.exe") + "\" " + argument)
             {
                 UseShellExecute = false,
-                WorkingDirectory = Path.Combine(root, "System32"),
+                WorkingDirectory = System32,
             };
             info.EnvironmentVariables["PATH"] = Package + ":" + info.EnvironmentVariables["PATH"];
             info.EnvironmentVariables["LANG"] = lang;
