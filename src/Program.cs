@@ -46,8 +46,9 @@ namespace InstFtdi2
             }
             else
             {
-                // Chosen by the bitness of Windows, not of this process, which runs as x86.
-                string fName = Environment.Is64BitOperatingSystem ? "dpinst-amd64.exe" : "dpinst-x86.exe";
+                // Taken from this program's own folder, whatever the working directory, and chosen
+                // by the bitness of Windows, not of this process, which runs as x86.
+                string fName = System.IO.Path.Combine(Application.StartupPath, Environment.Is64BitOperatingSystem ? "dpinst-amd64.exe" : "dpinst-x86.exe");
                 try
                 {
                     long exitCode = 0;

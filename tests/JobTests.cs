@@ -6,8 +6,8 @@ using Xunit;
 
 namespace InstFtdi2.Tests
 {
-    // Each test starts the built InstFtdi2.exe with mono from its own System32 stand-in, with a
-    // package folder (the DPInst stand-in, ftdibus.inf, amd64/ftdibus.sys 2.12.28.0) on PATH.
+    // Each test starts the built InstFtdi2.exe with mono from its own System32 stand-in; its
+    // package folder (the DPInst stand-in, ftdibus.inf, amd64/ftdibus.sys 2.12.28.0) is not on PATH.
     public class JobTests : IDisposable
     {
         private readonly string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -41,7 +41,6 @@ namespace InstFtdi2.Tests
                 UseShellExecute = false,
                 WorkingDirectory = System32,
             };
-            info.EnvironmentVariables["PATH"] = Package + ":" + info.EnvironmentVariables["PATH"];
             info.EnvironmentVariables["LANG"] = lang;
             return Process.Start(info);
         }
