@@ -8,7 +8,7 @@ namespace InstFtdi2
     {
         public static FileVersionInfo GetInstalledVersionIfNewer(string tempFilePath)
         {
-            FileVersionInfo hinfServerFileVersion = GetHighetsInstalledVersion();
+            FileVersionInfo hinfServerFileVersion = GetHighestInstalledVersion();
             FileVersionInfo clientFileVersion = GetFtdiSysVersion(tempFilePath);
 
             // Equal versions do not count as newer, so a matching installed version is still
@@ -18,7 +18,7 @@ namespace InstFtdi2
 
             return hinfServerFileVersion;
         }
-        private static FileVersionInfo GetHighetsInstalledVersion()
+        private static FileVersionInfo GetHighestInstalledVersion()
         {
             string SystemDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
             string DriverRepository = System.IO.Path.Combine(SystemDirectory, "DriverStore\\FileRepository");
