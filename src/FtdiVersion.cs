@@ -6,17 +6,17 @@ namespace InstFtdi2
 {
     public static class FtdiVersion
     {
-        public static FileVersionInfo GetInstalledVersionIfNewer(string tempFilePath)
+        public static FileVersionInfo GetInstalledVersionIfNewer(string packageDirectory)
         {
-            FileVersionInfo hinfServerFileVersion = GetHighestInstalledVersion();
-            FileVersionInfo clientFileVersion = GetFtdiSysVersion(tempFilePath);
+            FileVersionInfo installedFileVersion = GetHighestInstalledVersion();
+            FileVersionInfo packageFileVersion = GetFtdiSysVersion(packageDirectory);
 
             // Equal versions do not count as newer, so a matching installed version is still
             // reported. With nothing installed, the null first argument makes this true, so null
             // is returned.
-            if (IsVersionBNewer(hinfServerFileVersion, clientFileVersion)) return null;
+            if (IsVersionBNewer(installedFileVersion, packageFileVersion)) return null;
 
-            return hinfServerFileVersion;
+            return installedFileVersion;
         }
         private static FileVersionInfo GetHighestInstalledVersion()
         {
