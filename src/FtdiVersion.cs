@@ -50,13 +50,11 @@ namespace InstFtdi2
 
         private static FileVersionInfo GetFtdiSysVersion(string dirname)
         {
-            string sFilenameIsSelected = "";
             // A file in this directory wins over subdirectories. The search is depth-first and
             // returns the first hit, not the highest version.
             if (File.Exists(Path.Combine(dirname, "ftdibus.sys")))
             {
-                sFilenameIsSelected = Path.Combine(dirname, "ftdibus.sys");
-                return FileVersionInfo.GetVersionInfo(sFilenameIsSelected);
+                return FileVersionInfo.GetVersionInfo(Path.Combine(dirname, "ftdibus.sys"));
             }
 
             string[] subdirs = Directory.GetDirectories(dirname);
